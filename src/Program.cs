@@ -74,6 +74,8 @@ namespace Asciimator
         {
             if (TicksToNextFrame == 0)
             {
+                // After the last frame playback goes on from the first.
+                Frame %= (Lines.Count - 1) / (Height + 1);
                 Console.SetCursorPosition(0, 0);
                 // Frame n (from 1) starts at line (n - 1) * (Height + 1) + 1 with its tick count,
                 // followed by Height rows; line 0 is the header. Rows are padded to Width so the
