@@ -70,6 +70,8 @@ namespace Asciimator
                 Console.WindowHeight = Console.BufferHeight = tmp = height;
         }
 
+        // Timer callbacks may overlap when a draw outlasts the tick, so they take turns.
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void ShowNextFrame()
         {
             if (TicksToNextFrame == 0)
