@@ -52,22 +52,20 @@ namespace Asciimator
 
         public static void SetWindowWidth(int width)
         {
-            int tmp;
             // Shrinking sets the window before the buffer and growing sets the buffer first, since
             // the window may never be larger than the buffer.
             if (width < Console.WindowWidth)
-                Console.BufferWidth = Console.WindowWidth = tmp = width;
+                Console.BufferWidth = Console.WindowWidth = width;
             else
-                Console.WindowWidth = Console.BufferWidth = tmp = width;
+                Console.WindowWidth = Console.BufferWidth = width;
         }
 
         public static void SetWindowHeight(int height)
         {
-            int tmp;
             if (height < Console.WindowHeight)
-                Console.BufferHeight = Console.WindowHeight = tmp = height;
+                Console.BufferHeight = Console.WindowHeight = height;
             else
-                Console.WindowHeight = Console.BufferHeight = tmp = height;
+                Console.WindowHeight = Console.BufferHeight = height;
         }
 
         // Timer callbacks may overlap when a draw outlasts the tick, so they take turns.
