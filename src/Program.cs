@@ -81,7 +81,7 @@ namespace Asciimator
                 // cursor wraps onto the next row.
                 Console.Write(Lines
                     .GetRange((++Frame - 1) * (Height + 1) + 2, Height)
-                    .Aggregate("", (i, c) => i + c.PadRight(Width)));
+                    .Aggregate("", (screen, row) => screen + row.PadRight(Width)));
             }
 
             // A frame's tick count is read right after drawing it, so it stays for that many ticks
